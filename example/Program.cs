@@ -48,8 +48,8 @@ public static class Program
 		{
 			return "scene " + Application.loadedLevelName + ", buttons: " + string.Join(" ", buttons);
 		}
-		IEnumerable<string> shown = Engine.scene.Select(o => o.GetComponent<GUIText>() != null
-			? o.name + " \"" + o.GetComponent<GUIText>().text + "\""
+		IEnumerable<string> shown = Engine.scene.Select(o => o.GetComponent<GUIText>() is GUIText score
+			? o.name + " \"" + score.text + "\""
 			: string.Format("{0} ({1:F2}, {2:F2}, {3:F2})", o.name, o.transform.position.x, o.transform.position.y, o.transform.position.z));
 		return string.Join("  ", shown) + (Engine.scene[0].GetComponent<MoveCharacter>().lost ? "  LOST" : "  playing");
 	}
