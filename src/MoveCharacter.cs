@@ -162,7 +162,7 @@ public class MoveCharacter : MonoBehaviour
     	{
     		// Centered horizontally and placed at 80% of the screen height; shown only after
     		// losing.
-    		if (GUI.Button(new Rect(Screen.width / 2 - (buttonWidth / 2),(float)(Screen.height * 0.8f),buttonWidth,buttonHeight), "Menu"))
+    		if (GUI.Button(new Rect(Screen.width / 2 - (buttonWidth / 2),Screen.height * 0.8f,buttonWidth,buttonHeight), "Menu"))
     	   	{
     	      	Application.LoadLevel("Title");
     	   	}
