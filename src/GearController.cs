@@ -10,19 +10,16 @@ public class GearController : MonoBehaviour
   	public virtual void Start()
   	{
     	// Spawn bounds match the clamp limits in Update: x in [-13, 13], y in [-7.7, 9.5].
-    	float xNum = UnityEngine.Random.Range(-13f, 13f);
 		Vector3 position = transform.position;
-		position.x = xNum;
+		position.x = UnityEngine.Random.Range(-13f, 13f);
 		transform.position = position;
     	
-    	float yNum = UnityEngine.Random.Range(-7.7f, 9.5f);
 		Vector3 positionY = transform.position;
-		positionY.y = yNum;
+		positionY.y = UnityEngine.Random.Range(-7.7f, 9.5f);
 		transform.position = positionY;
 		
-		int z = 5;
 		Vector3 positionZ = transform.position;
-		positionZ.z = z;
+		positionZ.z = 5;
 		transform.position = positionZ;
   	}
   	
@@ -30,24 +27,21 @@ public class GearController : MonoBehaviour
   	{
 		// Z is forced back to 5 every frame so the gear stays on the same plane as the player and
 		// meteors.
-		int z = 5;
 		Vector3 position = transform.position;
-		position.z = z;
+		position.z = 5;
 		transform.position = position;
 		
     	if(transform.position.y >= 9.5f)
     	{
-			float yNum = 9.5f;
 			Vector3 topPosition = transform.position;
-			topPosition.y = yNum;
+			topPosition.y = 9.5f;
 			transform.position = topPosition;
     	}
     	
     	if(transform.position.y <= -7.7f)
     	{
-			float yNum = -7.7f;
 			Vector3 bottomPosition = transform.position;
-			bottomPosition.y = yNum;
+			bottomPosition.y = -7.7f;
 			transform.position = bottomPosition;
     	}    	
     	
@@ -55,17 +49,15 @@ public class GearController : MonoBehaviour
     	// frame.
     	if(transform.position.x <= - 13)
     	{
-    		int xNum = - 13;
 			Vector3 leftPosition = transform.position;
-			leftPosition.x = xNum;
+			leftPosition.x = - 13;
 			transform.position = leftPosition;
     	}
     	
     	if(transform.position.x >= 13)
     	{
-    		int xNum = 13;
 			Vector3 rightPosition = transform.position;
-			rightPosition.x = xNum;
+			rightPosition.x = 13;
 			transform.position = rightPosition;
     	}
   	}
