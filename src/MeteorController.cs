@@ -94,9 +94,8 @@ public class MeteorController : MonoBehaviour
     		pos.x = 14;
     	}
     	
-		int z = 5;
 		Vector3 position = transform.position;
-		position.z = z;
+		position.z = 5;
 		transform.position = position;
 		
 		transform.position = Vector3.MoveTowards(transform.position, pos, speed * Time.deltaTime);
