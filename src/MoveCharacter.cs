@@ -92,9 +92,8 @@ public class MoveCharacter : MonoBehaviour
 	  			pos = transform.position;
 	  		}
 	  		
-  			int z = 5;
 	  		Vector3 position = transform.position;
-	  		position.z = z;
+	  		position.z = 5;
 	  		transform.position = position;
 
 	  		// At speed 10 and 0.3 added per frame, the target can run ahead of the player, who
@@ -114,9 +113,8 @@ public class MoveCharacter : MonoBehaviour
   			
   			// Pushing the player back to z = 15 moves it off the play plane, while lost = true
   			// stops Update from restoring z.
-  			int z = 15;
   			Vector3 position = transform.position;
-  			position.z = z;
+  			position.z = 15;
   			transform.position = position;
   			
   			//Lost
@@ -128,19 +126,16 @@ public class MoveCharacter : MonoBehaviour
   			audio.PlayOneShot(catchSFX);
   			
   			// The gear is respawned within the same bounds GearController uses at Start.
-  			float xNum = UnityEngine.Random.Range(-13f, 13f);
 			Vector3 gearPositionX = col.gameObject.transform.position;
-			gearPositionX.x = xNum;
+			gearPositionX.x = UnityEngine.Random.Range(-13f, 13f);
 			col.gameObject.transform.position = gearPositionX;
 			
-			float yNum = UnityEngine.Random.Range(-7.7f, 9.5f);
 			Vector3 gearPositionY = col.gameObject.transform.position;
-			gearPositionY.y = yNum;
+			gearPositionY.y = UnityEngine.Random.Range(-7.7f, 9.5f);
 			col.gameObject.transform.position = gearPositionY;
 			
-			int z = 5;
 			Vector3 gearPositionZ = col.gameObject.transform.position;
-			gearPositionZ.z = z;
+			gearPositionZ.z = 5;
 			col.gameObject.transform.position = gearPositionZ;
 			
 			// No position is given, so the meteor's own Start picks a random spot, which may land
